@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace Anagram
+{
+    public partial class App : Application
+    {
+    }
+}
