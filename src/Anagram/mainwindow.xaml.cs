@@ -394,12 +394,11 @@ namespace Anagram
                 {
                     mixup.Add(mix);
                 }
-                // This makes 50 random swaps, so lines may swap with themselves and repeat. Any
-                // list of one or more lines is safe, because i and j are always below the count.
-                for (int a = 0; a < 50; a++)
+                // Each line from the last down swaps with a random line at or before it, so every
+                // order is equally likely, however long the list. A single line stays as it is.
+                for (int i = mixup.Count() - 1; i > 0; i--)
                 {
-                    int i = r.Next(loaded_txt.Count());
-                    int j = r.Next(loaded_txt.Count());
+                    int j = r.Next(i + 1);
                     string temp = mixup[i];
                     mixup[i] = mixup[j];
                     mixup[j] = temp;
