@@ -42,7 +42,7 @@ namespace Anagram
         public MainWindow()
         {
             InitializeComponent();
-            this.Title = "Anagram v0.4a (06/09/2025) quatatra [https://quatatra.example]";
+            this.Title = prog_name + " " + prog_version + " " + prog_author + " [" + prog_url + "]";
             // Default list: the planet names are copied so that opening a file can clear
             // loaded_txt without touching default_txt.
             foreach(string line in default_txt)
@@ -67,7 +67,7 @@ namespace Anagram
             if (openFileDialog1.ShowDialog() == true)
             {
                 loaded_file = openFileDialog1.FileName;
-                this.Title = loaded_file + " - Anagram";
+                this.Title = loaded_file + " - " + prog_name;
                 using (StreamReader moreThings = new StreamReader(loaded_file))
                 {
                     string something;
@@ -120,7 +120,7 @@ namespace Anagram
                 showfilename = "File: " + loaded_file + "\n" + "Items: " + loaded_txt.Count().ToString();
             }
             //
-            MessageBox.Show("Anagram by quatatra" + "\n\nv0.4a (06/09/2025)" + "\n\nhttps://quatatra.example" + "\n\n" + showfilename, "About", MessageBoxButton.OK, MessageBoxImage.Information);
+            MessageBox.Show(prog_name + " by " + prog_author + "\n\n" + prog_version + "\n\n" + prog_url + "\n\n" + showfilename, "About", MessageBoxButton.OK, MessageBoxImage.Information);
         }
         // PREVIOUS WORDS PAGE
         private void Prev(object sender, RoutedEventArgs e)
