@@ -37,7 +37,7 @@ namespace Anagram
         /// <summary>
         /// One shared generator is used by every shuffle and jumble.
         /// </summary>
-        static Random r = new Random();
+        static Random random = new Random();
         //
         public MainWindow()
         {
@@ -68,17 +68,17 @@ namespace Anagram
             {
                 loaded_file = openFileDialog1.FileName;
                 this.Title = loaded_file + " - " + prog_name;
-                using (StreamReader moreThings = new StreamReader(loaded_file))
+                using (StreamReader reader = new StreamReader(loaded_file))
                 {
-                    string something;
+                    string line;
                     loaded_txt.Clear();
                     // Empty lines are skipped so that every entry becomes a puzzle. A line made
                     // only of spaces is still kept.
-                    while ((something = moreThings.ReadLine()) != null)
+                    while ((line = reader.ReadLine()) != null)
                     {
-                        if (something.Length > 0)
+                        if (line.Length > 0)
                         {
-                            loaded_txt.Add(something);
+                            loaded_txt.Add(line);
                         }
                     }
                     //
@@ -286,8 +286,8 @@ namespace Anagram
             // empty line gives an empty string, and the result can match the original word.
             for (int i = 0; i < range * 5; i++)
             {
-                int a = r.Next(range);
-                int b = r.Next(range);
+                int a = random.Next(range);
+                int b = random.Next(range);
                 char temp = array[a];
                 array[a] = array[b];
                 array[b] = temp;
@@ -398,7 +398,7 @@ namespace Anagram
                 // order is equally likely, however long the list. A single line stays as it is.
                 for (int i = mixup.Count() - 1; i > 0; i--)
                 {
-                    int j = r.Next(i + 1);
+                    int j = random.Next(i + 1);
                     string temp = mixup[i];
                     mixup[i] = mixup[j];
                     mixup[j] = temp;
