@@ -156,7 +156,7 @@ namespace Anagram
                 MenuItem mi = sender as MenuItem;
                 if (mi != null)
                 {
-                    string name = mi.Name.ToString();
+                    string name = mi.Name;
                     if (name != null)
                     {
                         // All four menu items are cleared before the clicked one is checked, so at
@@ -206,7 +206,7 @@ namespace Anagram
                     Button btn = sender as Button; //
                     if (btn != null)
                     {
-                        string name = btn.Name.ToString(); //
+                        string name = btn.Name; //
                         int number = -1;
                         if (name == "Button1"){ number = 0; }
                         if (name == "Button2") { number = 1; }
@@ -250,7 +250,7 @@ namespace Anagram
                     Button btn = sender as Button; //
                     if (btn != null)
                     {
-                        string name = btn.Name.ToString(); //
+                        string name = btn.Name; //
                         if (name == "btnCoin")
                         {
                             openwebpage("https://cointiply.com/r/REFERRAL_ID");
@@ -360,7 +360,7 @@ namespace Anagram
             {
                 // Either bracket alone counts as a match.
                 if (text[i] == '[') { return true; }
-                if (text[i] == ']') { return true; } ;
+                if (text[i] == ']') { return true; }
             }
             return false;
         }
@@ -428,8 +428,7 @@ namespace Anagram
                             // MISSING WORD / LETTER
                             word_list.Add(missing_word(line));
                             // REMOVE [ ] CHARS FROM THE ANSWER AS SAME AS QUESTION
-                            string ln = line.Replace("[", "").Replace("]", "");
-                            answer_list.Add(ln);
+                            answer_list.Add(line.Replace("[", "").Replace("]", ""));
                             break;
                     }
                 }
